@@ -21,7 +21,7 @@ namespace PSHR2Day
         protected override void ProcessRecord()
         {
             // Initialize client
-            RestClient _Client = new RestClient("https://login.salesforce.com/services/oauth2/token");
+            RestClient _Client = new RestClient(System.Environment.GetEnvironmentVariable("HR2DAY_LOGIN_URL") ?? "https://login.salesforce.com/services/oauth2/token");
 
             // Initialize POST request
             RestRequest _Request = new RestRequest(Method.POST);
